@@ -50,6 +50,7 @@ public class StartLoad : MonoBehaviour
 	
 	void SetLogo()
 	{
-		
+		// The logo wakes now that GameData knows the language.
+		transform.Find("Logo").gameObject.active = true;
 	}
 }
