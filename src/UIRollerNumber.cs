@@ -21,6 +21,7 @@ public class UIRollerNumber : MonoBehaviour
 	void Awake()
 	{
 		mLabel = GetComponent<UILabel>();
+		mLabel.text = NumBlank(0);
 	}
 
 	public void SetNumber(int num)
