@@ -23,6 +23,8 @@ public class Host : IDisposable
 		GameDefine.SERVER_HOST = "127.0.0.1";
 		GameDefine.SERVER_PORT = Server.Port;
 		GameDefine.LAST_GAME_FINDPASSWORD_PATH = Server.HttpUrl + "findpassword";
+		MoreGameApi.VERSION_ADDR = Server.HttpUrl + "moregame/version";
+		MoreGameApi.XML_ADDR = Server.HttpUrl + "moregame/list";
 		GameDefine.VERSION = version;
 		Boot();
 		LoadMainScene();
@@ -63,8 +65,8 @@ public class Host : IDisposable
 	}
 
 	/// <summary>
-	/// Runs frames until the server has been quiet for a few of them, so the replies to what was
-	/// sent have arrived and been handled.
+	/// Runs frames until the server and the web requests have been quiet for a few of them, so the
+	/// replies to what was sent have arrived and been handled.
 	/// </summary>
 	public void Settle()
 	{
@@ -74,7 +76,7 @@ public class Host : IDisposable
 			Engine.Frame(FrameTime);
 			Thread.Sleep(5);
 			long handled = Interlocked.Read(ref Server.Handled);
-			quiet = handled == last && handled == Interlocked.Read(ref Server.Received) ? quiet + 1 : 0;
+			quiet = handled == last && handled == Interlocked.Read(ref Server.Received) && WWW.Pending == 0 ? quiet + 1 : 0;
 			last = handled;
 		}
 	}

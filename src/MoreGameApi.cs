@@ -28,8 +28,8 @@ public class MoreGameApi
 	static readonly bool ALWAYS_DOWNLOAD = false;
 	static readonly string SELF_URL = "Lonfuncok201210";
 
-	static readonly string XML_ADDR = "www.baidu.com";
-	static readonly string VERSION_ADDR = "www.baidu.com";
+	public static string XML_ADDR = "www.baidu.com";
+	public static string VERSION_ADDR = "www.baidu.com";
 	
 	static readonly string XML_KEY = "MoreGame_Xml";
 	static readonly string XML_VERSION_KEY = "MoreGame_XmlVersion";
@@ -42,24 +42,24 @@ public class MoreGameApi
 	static string sLanguage;
 
 	/// <summary>
-	/// Always false, whatever the download result, so sIsNewVersion does not affect callers.
+	/// True when the downloaded version differs from the one cached (or none was cached).
 	/// </summary>
 	public static bool IsNewVersion
 	{
 		get
 		{
-			return false;
+			return sIsNewVersion;
 		}
 	}
 
 	/// <summary>
-	/// Always true, even when the downloads succeed.
+	/// True when the version could not be downloaded.
 	/// </summary>
 	public static bool ShouldHidden
 	{
 		get
 		{
-			return true;
+			return sShouldHidden;
 		}
 	}
 
@@ -239,13 +239,13 @@ public class MoreGameApi
 	static string GetHelp(string version, string path)
 	{
 		bool isRemote = true;
-		// On a first run the version key is missing, so help is always downloaded and the version
-		// is never stored here.
+		// On a first run the version key is missing, so help is downloaded; the version is stored
+		// either way, as DownloadVersionData does.
 		if(PlayerPrefs.HasKey(HELP_VERSION_KEY))
 		{
 			isRemote = version != PlayerPrefs.GetString(HELP_VERSION_KEY);
-			PlayerPrefs.SetString(HELP_VERSION_KEY, version);
 		}
+		PlayerPrefs.SetString(HELP_VERSION_KEY, version);
 
 		string xml = string.Empty;
 		if(isRemote || ALWAYS_DOWNLOAD)

@@ -212,11 +212,11 @@ public partial class UIMain : MonoBehaviour
     private void AccountBindProc()
     {
         Debug.Log(mGameData.Account);
-        // Every branch leaves m_isAccountBindShow false, so the bind button stays hidden whatever
-        // the account is.
+        // Only an account that is not an email yet (a device login) may bind one; the 91 version
+        // never binds.
         if (mGameData.Account == null || !CheckRightEmial(mGameData.Account))
         {
-            m_isAccountBindShow = false;
+            m_isAccountBindShow = true;
             Debug.Log("m_isAccountBindShow = true;");
             if (GameDefine.VERSION == VERSION_TYPE.IOS_91)
             {

@@ -56,6 +56,11 @@ public class TestGame : IDisposable
 		Host.Call(input, "OnInput", text);
 	}
 
+	public static void SetInput(string input, string text)
+	{
+		Host.Find(input).GetComponent<UIInput>().text = text;
+	}
+
 	public void LoginHero()
 	{
 		Host.Click("OtherAccounts");

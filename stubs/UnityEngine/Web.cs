@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -17,7 +18,11 @@ namespace UnityEngine
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient();
+		static int pending;
 		volatile bool done;
+
+		// Requests not answered yet (not Unity's: lets the host wait for them).
+		public static int Pending => pending;
 
 		public bool isDone => done;
 		public string error { get; private set; }
@@ -35,6 +40,7 @@ namespace UnityEngine
 
 		async Task Run(Func<Task<HttpResponseMessage>> send)
 		{
+			Interlocked.Increment(ref pending);
 			try
 			{
 				using (HttpResponseMessage response = await send().ConfigureAwait(false))
@@ -54,6 +60,7 @@ namespace UnityEngine
 				error = e.Message;
 			}
 			done = true;
+			Interlocked.Decrement(ref pending);
 		}
 	}
 
