@@ -118,8 +118,6 @@ public class LoadingShadeScript : MonoBehaviour
         switch (shade_state)
         {
             case SHADE_STATE.Open_State:
-                // Uses openSmoothTime here as well as in Close_State; closeSmoothTime is never
-                // read.
                 curPosi = Vector3.SmoothDamp(curPosi, targetPosi, ref currentVelocity, openSmoothTime);
                 RightPart.localPosition = curPosi;
                 LeftPart.localPosition = -curPosi;
@@ -189,7 +187,7 @@ public class LoadingShadeScript : MonoBehaviour
                 
                 break;
             case SHADE_STATE.Close_State:
-                curPosi = Vector3.SmoothDamp(curPosi, targetPosi, ref currentVelocity, openSmoothTime);
+                curPosi = Vector3.SmoothDamp(curPosi, targetPosi, ref currentVelocity, closeSmoothTime);
                 RightPart.localPosition = curPosi;
                 LeftPart.localPosition = -curPosi;
                 cameraDisReduce += cameraAccelerate;

@@ -80,6 +80,7 @@ public class PassManager
 		{
 			PassState = PASS_STATE.PS_None;
 			BuildingManager.instance.ReturnToCity();
+			UIMain.instance.LeaveTuituWar();
 		}
 	}
 }

@@ -245,6 +245,15 @@ public partial class UIMain : MonoBehaviour
 		SetTuituWarBeastInfo(beast);
 	}
 
+	// Back from a pass war: the player's HUD, or the map list for the editor, which has no player.
+	public void LeaveTuituWar()
+	{
+		if (mGameData.UserID != 0)
+			SHMainUIForWar(true, 55);
+		else
+			EditorInit();
+	}
+
 	// The home button of the war's panels.
 	public void ReturnHouseBtnFunc()
 	{
