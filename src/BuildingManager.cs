@@ -31,9 +31,11 @@ public class BuildingManager : MonoBehaviour
 	readonly List<Building> mShown = new List<Building>();
 	Building mSelected;
 	Building mNewBuilding;
-	// What is left of the unit in training or brewing.
+	// What is left of the unit in training or brewing; the queues run from the city's building
+	// after a login until the player leaves.
 	float mTroopLeft;
 	float mMagicLeft;
+	bool mQueuesRunning;
 
 	void Awake()
 	{
@@ -52,6 +54,7 @@ public class BuildingManager : MonoBehaviour
 		GameData data = GameData.instance;
 		mTroopLeft = data.TroopQueue.Count > 0 ? data.TroopQueue[0].LeftTime : 0;
 		mMagicLeft = data.MagicQueue.Count > 0 ? data.MagicQueue[0].LeftTime : 0;
+		mQueuesRunning = true;
 		ReturnToCity();
 	}
 
@@ -60,7 +63,14 @@ public class BuildingManager : MonoBehaviour
 		ShowBuildings(GameData.instance.BuildInfoList, GameData.instance.DebrisInfoList);
 	}
 
+	// The player leaves: no city, no queues.
 	public void ClearBuildings()
+	{
+		mQueuesRunning = false;
+		DestroyShown();
+	}
+
+	void DestroyShown()
 	{
 		mSelected = null;
 		mNewBuilding = null;
@@ -71,7 +81,7 @@ public class BuildingManager : MonoBehaviour
 
 	void ShowBuildings(IEnumerable<CntUserBuildInfo> builds, IEnumerable<CntUserDebrisInfo> debris)
 	{
-		ClearBuildings();
+		DestroyShown();
 		foreach (CntUserBuildInfo build in builds)
 			CreateBuilding(build, null);
 		foreach (CntUserDebrisInfo d in debris)
@@ -340,6 +350,8 @@ public class BuildingManager : MonoBehaviour
 	void Update()
 	{
 		GameData data = GameData.instance;
+		if (!mQueuesRunning)
+			return;
 		if (data.TroopQueue.Count > 0)
 		{
 			mTroopLeft -= Time.deltaTime;
