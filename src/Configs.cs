@@ -70,7 +70,6 @@ public class TroopBattleAttributeInfo
 {
 	public int ID;
 	public int Population;
-	public int TrainTime;
 }
 
 public class TroopBattleAttributeConfig
@@ -86,7 +85,6 @@ public class TroopBattleAttributeConfig
 public class TroopDescribeInfo
 {
 	public int ID;
-	public int NameID;
 	public string Icon;
 }
 
@@ -258,7 +256,6 @@ public class PromptMessageConfig
 public class MagicDescribeInfo
 {
 	public int ID;
-	public int NameID;
 	public string Icon;
 }
 
@@ -266,7 +263,6 @@ public class MagicBattleAttributeInfo
 {
 	public int ID;
 	public int Space;
-	public int BrewTime;
 }
 
 public class MagicInfoConfig
@@ -322,7 +318,6 @@ public class GuildSpointInfoConfig
 public class BeastDescribeInfo
 {
 	public int ID;
-	public int NameID;
 	public string Icon;
 }
 
@@ -330,7 +325,6 @@ public class BeastBattleInfo
 {
 	public int ID;
 	public int Name;
-	public int Rarity;
 }
 
 public class BeastConfig

@@ -252,35 +252,11 @@ namespace GameServer
 				break;
 			}
 			case METHODS.ID_C2LS_CashBuyGold:
-			{
-				int num = m.ReadInt();
-				string callfor = m.ReadString();
-				int cost = (int)Math.Ceiling(num / (double)World.GoldPerCash);
-				if (p.Cash < cost)
-				{
-					s.Send(ProtoMessage.Build(METHODS.ID_LS2C_CashBuyGoldFail, Err(3), num, callfor));
-					break;
-				}
-				p.Cash -= cost;
-				p.Gold += num;
-				s.Send(ProtoMessage.Build(METHODS.ID_LS2C_CashBuyGoldOK, num, callfor, num, 1, (byte)0, cost));
+				p.Gold += CashBuy(s, p, m, World.GoldPerCash, METHODS.ID_LS2C_CashBuyGoldOK, METHODS.ID_LS2C_CashBuyGoldFail);
 				break;
-			}
 			case METHODS.ID_C2LS_CashBuyCrystal:
-			{
-				int num = m.ReadInt();
-				string callfor = m.ReadString();
-				int cost = (int)Math.Ceiling(num / (double)World.CrystalPerCash);
-				if (p.Cash < cost)
-				{
-					s.Send(ProtoMessage.Build(METHODS.ID_LS2C_CashBuyCrystalFail, Err(3), num, callfor));
-					break;
-				}
-				p.Cash -= cost;
-				p.Crystal += num;
-				s.Send(ProtoMessage.Build(METHODS.ID_LS2C_CashBuyCrystalOK, num, callfor, num, 1, (byte)0, cost));
+				p.Crystal += CashBuy(s, p, m, World.CrystalPerCash, METHODS.ID_LS2C_CashBuyCrystalOK, METHODS.ID_LS2C_CashBuyCrystalFail);
 				break;
-			}
 			case METHODS.ID_C2LS_BuyBuildQueue:
 			{
 				m.ReadInt();
@@ -513,6 +489,22 @@ namespace GameServer
 				}
 			}
 			return rows;
+		}
+
+		// Buys gold or crystal with cash: pays and answers OK, giving what is bought, or answers Fail.
+		int CashBuy(Session s, Player p, ProtoReader m, int perCash, short okID, short failID)
+		{
+			int num = m.ReadInt();
+			string callfor = m.ReadString();
+			int cost = (int)Math.Ceiling(num / (double)perCash);
+			if (p.Cash < cost)
+			{
+				s.Send(ProtoMessage.Build(failID, Err(3), num, callfor));
+				return 0;
+			}
+			p.Cash -= cost;
+			s.Send(ProtoMessage.Build(okID, num, callfor, num, 1, (byte)0, cost));
+			return num;
 		}
 
 		// The player's rank (guild ranking: the player's guild), 0 when not ranked.
