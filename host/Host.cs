@@ -105,7 +105,7 @@ public class Host : IDisposable
 
 	/// <summary>
 	/// Sends a message as an NGUI button or an animation event does; the argument is turned into
-	/// the method's parameter (a number, an enum, or an object by name).
+	/// the method's parameter (a number, an enum, a point "x,y", or an object by name).
 	/// </summary>
 	public void Call(string name, string method, string arg)
 	{
@@ -113,9 +113,11 @@ public class Host : IDisposable
 		object value = null;
 		foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour>(true))
 		{
-			MethodInfo m = b.gameObject == go ? b.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance) : null;
-			if (m != null && m.GetParameters().Length == 1 && arg != null)
-				value = Convert(arg, m.GetParameters()[0].ParameterType);
+			foreach (MethodInfo m in b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+			{
+				if (b.gameObject == go && m.Name == method && m.GetParameters().Length == 1 && arg != null)
+					value = Convert(arg, m.GetParameters()[0].ParameterType);
+			}
 		}
 		go.SendMessage(method, value);
 		Settle();
@@ -131,11 +133,17 @@ public class Host : IDisposable
 			return Find(arg).GetComponent(type);
 		if (type.IsEnum)
 			return Enum.Parse(type, arg, true);
+		if (type == typeof(Vector3))
+		{
+			string[] p = arg.Split(',');
+			return new Vector3(float.Parse(p[0], CultureInfo.InvariantCulture), float.Parse(p[1], CultureInfo.InvariantCulture));
+		}
 		return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>
-	/// The labels and sprites on screen under an object: active, and not moved off screen.
+	/// The labels and sprites on screen under an object: active with all above them, and not moved
+	/// off screen.
 	/// </summary>
 	public static string Show(string name)
 	{
@@ -143,7 +151,7 @@ public class Host : IDisposable
 		StringBuilder sb = new StringBuilder();
 		foreach (UIWidget w in root.GetComponentsInChildren<UIWidget>(true))
 		{
-			if (!w.gameObject.active || Mathf.Abs(w.transform.position.x) >= 2000 || Mathf.Abs(w.transform.position.y) >= 2000)
+			if (!Shown(w.transform))
 				continue;
 			sb.Append(PathOf(w.transform, root.transform));
 			if (w is UILabel)
@@ -152,6 +160,16 @@ public class Host : IDisposable
 				sb.Append(" [").Append(((UISprite)w).spriteName).AppendLine("]");
 		}
 		return sb.ToString();
+	}
+
+	static bool Shown(Transform t)
+	{
+		for (Transform up = t; up != null; up = up.parent)
+		{
+			if (!up.gameObject.active)
+				return false;
+		}
+		return Mathf.Abs(t.position.x) < Screen.width && Mathf.Abs(t.position.y) < Screen.height;
 	}
 
 	static string PathOf(Transform t, Transform root)

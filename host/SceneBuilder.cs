@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static class SceneBuilder
 {
-	static readonly Assembly[] Assemblies = { typeof(UIMain).Assembly, typeof(UILabel).Assembly, typeof(GameObject).Assembly };
+	static readonly Assembly[] Assemblies = { typeof(UIMain).Assembly, typeof(UILabel).Assembly, typeof(GameObject).Assembly, typeof(SceneBuilder).Assembly };
 
 	public static void Build(IEnumerable<string> lines)
 	{
@@ -63,7 +63,11 @@ public static class SceneBuilder
 		int slash = path.LastIndexOf('/');
 		go = new GameObject(path.Substring(slash + 1));
 		if (slash >= 0)
+		{
+			// A scene holds local positions: the new child sits at its parent's place.
 			go.transform.parent = Ensure(path.Substring(0, slash), byPath).transform;
+			go.transform.localPosition = Vector3.zero;
+		}
 		byPath[path] = go;
 		return go;
 	}
@@ -282,5 +286,23 @@ public class ClipEndEvent : MonoBehaviour
 			anim.Stop();
 			target.SendMessage(method, passName ? name : null);
 		}
+	}
+}
+
+/// <summary>
+/// The battle is the engine's part: this reports to PassManager what a battle would, the fight's
+/// start and the share of the base destroyed, with that share of the base's loot.
+/// </summary>
+public class BattleStandIn : MonoBehaviour
+{
+	void Begin()
+	{
+		PassManager.instance.FightStart();
+	}
+
+	void Destroyed(int share)
+	{
+		GameData data = GameData.instance;
+		PassManager.instance.FightReport((byte)share, data.TotalTuituGold * share / 100, data.TotalTuituCrystal * share / 100, data.TotalTuituMarrow * share / 100);
 	}
 }

@@ -113,6 +113,13 @@ public class BuildingManager : MonoBehaviour
 		UnityEngine.Object.Destroy(b.gameObject);
 	}
 
+	// The cell of a point of the scene.
+	static void SetCell(CntUserBuildInfo info, Vector3 position)
+	{
+		info.PosX = Mathf.RoundToInt(position.x / CellSize);
+		info.PosY = Mathf.RoundToInt(position.y / CellSize);
+	}
+
 	void Place(Building b)
 	{
 		b.transform.localPosition = new Vector3(b.BuildingControl.PosX * CellSize, b.BuildingControl.PosY * CellSize, 0);
@@ -275,13 +282,12 @@ public class BuildingManager : MonoBehaviour
 		UIMain.instance.HidePlayerActionForMoveStart();
 	}
 
-	public void DragSelectedEnd(int x, int y)
+	public void DragSelectedEnd(Vector3 position)
 	{
 		CntUserBuildInfo info = mSelected.BuildingControl.BuildInfo;
 		int oldX = info.PosX;
 		int oldY = info.PosY;
-		info.PosX = x;
-		info.PosY = y;
+		SetCell(info, position);
 		if (!IsFree(mSelected))
 		{
 			info.PosX = oldX;
@@ -314,10 +320,10 @@ public class BuildingManager : MonoBehaviour
 		UIMain.instance.SetCBCurCorrdRight(IsFree(mNewBuilding));
 	}
 
-	public void MoveNewBuilding(int x, int y)
+	// The building being placed is dragged to a point of the scene.
+	public void MoveNewBuilding(Vector3 position)
 	{
-		mNewBuilding.BuildingControl.BuildInfo.PosX = x;
-		mNewBuilding.BuildingControl.BuildInfo.PosY = y;
+		SetCell(mNewBuilding.BuildingControl.BuildInfo, position);
 		Place(mNewBuilding);
 		UIMain.instance.SetCBCurCorrdRight(IsFree(mNewBuilding));
 	}

@@ -9,7 +9,7 @@ using protocol;
 /// </summary>
 public partial class UIMain : MonoBehaviour
 {
-	const float ReportOffsetY = -80;
+	const float ReportOffsetY = -60;
 
 	ScorllState mScorllState;
 

@@ -88,7 +88,7 @@ public class BuildingTests
 
 			BuildingManager.instance.DragSelectedStart();
 			Assert.False(Host.Find("Sell").active);
-			BuildingManager.instance.DragSelectedEnd(5, 5);
+			BuildingManager.instance.DragSelectedEnd(new Vector3(50, 50, 0));
 			Assert.True(Host.Find("Sell").active);
 			Assert.Equal(25, Build(8).PosX);
 
@@ -182,13 +182,13 @@ public class BuildingTests
 		{
 			game.LoginHero();
 			BuildingManager.instance.StartNewBuilding(BuildingControl.GOLD_MINE);
-			BuildingManager.instance.MoveNewBuilding(5, 5);
+			BuildingManager.instance.MoveNewBuilding(new Vector3(50, 50, 0));
 			game.Host.Frames(1);
 			Assert.Equal("building_ok_2", TestGame.Sprite("CBOKBtnSprite"));
 			Assert.False(UIMain.instance.OKNewBuilding());
 			Assert.NotEqual(2500, Host.Find("CreateBuildingUIPanel").transform.localPosition.x);
 
-			BuildingManager.instance.MoveNewBuilding(30, 5);
+			BuildingManager.instance.MoveNewBuilding(new Vector3(300, 50, 0));
 			game.Host.Frames(1);
 			Assert.Equal("building_ok", TestGame.Sprite("CBOKBtnSprite"));
 			game.Host.Click("CBOKBtnSprite");

@@ -71,8 +71,8 @@ public class PassWarTests
 		using (TestGame game = Editor())
 		{
 			EnterMap(game, "Goblin_Camp");
-			PassManager.instance.FightStart();
-			PassManager.instance.FightReport(45, 100, 0, 0);
+			game.Host.Call("Battle", "Begin", null);
+			game.Host.Call("Battle", "Destroyed", "45");
 
 			Assert.True(Host.Find("WarUIPanel").active);
 			Assert.Equal(0.45f, Host.Find("PassProportionBar").GetComponent<UISlider>().sliderValue);
@@ -86,14 +86,14 @@ public class PassWarTests
 		using (TestGame game = Editor())
 		{
 			EnterMap(game, "Goblin_Camp");
-			PassManager.instance.FightStart();
-			PassManager.instance.FightReport(60, 700, 900, 40);
+			game.Host.Call("Battle", "Begin", null);
+			game.Host.Call("Battle", "Destroyed", "60");
 			game.Host.Click("WarEndBtn");
 
 			Assert.Equal("win_CN", TestGame.Sprite("WarReportFight"));
-			Assert.Equal("700", TestGame.Text("WarGoldNum"));
-			Assert.Equal("900", TestGame.Text("WarCrystalNum"));
-			Assert.Equal("40", TestGame.Text("WarOverPanel/MarrowNum"));
+			Assert.Equal("480", TestGame.Text("WarGoldNum"));
+			Assert.Equal("720", TestGame.Text("WarCrystalNum"));
+			Assert.Equal("30", TestGame.Text("WarOverPanel/MarrowNum"));
 			Assert.Equal("60%", TestGame.Text("WarTotalDamage"));
 			Assert.Equal("beast_bg_1", TestGame.Sprite("beasRarity"));
 			Assert.True(Host.Find("beastStar4").active);
@@ -103,8 +103,8 @@ public class PassWarTests
 			game.Host.Frames(100);
 			SceneMain.instance.SetLanguageType(LanguageConfig.ELanguage.English);
 			EnterMap(game, "Dragon_Lair");
-			PassManager.instance.FightStart();
-			PassManager.instance.FightReport(30, 100, 0, 0);
+			game.Host.Call("Battle", "Begin", null);
+			game.Host.Call("Battle", "Destroyed", "30");
 			game.Host.Click("WarEndBtn");
 			Assert.Equal("lose_EN", TestGame.Sprite("WarReportFight"));
 			Assert.False(Host.Find("WarOverPanel/beast").active);
