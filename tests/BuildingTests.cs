@@ -138,8 +138,10 @@ public class BuildingTests
 			float left = BuildingManager.instance.TroopTimeLeft();
 			Assert.Equal(SceneMain.EC_TIME_NEED_CASH(left).ToString(), TestGame.Text("CurraheeNeedCashLabel"));
 
+			Assert.Equal(0, Host.Find("ConsumeUIPanel").transform.localPosition.x);
 			game.Host.Click("CurraheeFinishBtn");
 			Assert.Equal(500 - SceneMain.EC_TIME_NEED_CASH(left), GameData.instance.Cash);
+			Assert.Equal(GameData.instance.Cash.ToString(), TestGame.Text("ConsumeCashNum"));
 			Assert.Empty(GameData.instance.TroopQueue);
 			Assert.Equal(18, GameData.instance.People);
 			Assert.False(Host.Find("CurraheePanel/Slot1/Icon").active);
@@ -147,6 +149,7 @@ public class BuildingTests
 
 			game.Host.Click("CurraheeCloseBtn");
 			Assert.False(Host.Find("CurraheePanel").active);
+			Assert.Equal(2500, Host.Find("ConsumeUIPanel").transform.localPosition.x);
 			Assert.Equal(UIMain.UI_State.Main_State, UIMain.instance.CurState);
 		}
 	}

@@ -87,4 +87,19 @@ public class LoginTests
 			Assert.Equal("Hero", TestGame.Text("MainPlayerName"));
 		}
 	}
+
+	[Fact]
+	public void TheEditorsNetLoginLogsInAsTheTypedAccount()
+	{
+		using (TestGame game = new TestGame(VERSION_TYPE.EDITOR))
+		{
+			Assert.False(Host.Find("OtherAccounts").active);
+			game.Host.Click("NetLoginBtn");
+			TestGame.SetInput("NetLoginAccountInput", "dev-0002");
+			game.Host.Click("NetLoginOKBtn");
+
+			Assert.Equal("Player2", TestGame.Text("MainPlayerName"));
+			Assert.False(Host.Find("NetLoginPanel").active);
+		}
+	}
 }
