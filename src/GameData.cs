@@ -126,7 +126,7 @@ public class GameData
 	}
 
 	// Times travel as "yyyy-MM-dd HH:mm:ss".
-	public static DateTime ParseTime(string time)
+	static DateTime ParseTime(string time)
 	{
 		return string.IsNullOrEmpty(time) ? DateTime.MinValue : DateTime.ParseExact(time, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 	}

@@ -20,11 +20,6 @@ public class Netbase
 	readonly ConcurrentQueue<byte[]> mReceived = new ConcurrentQueue<byte[]>();
 	readonly object mSendLock = new object();
 
-	public bool IsConnected
-	{
-		get { return mClient != null && mClient.Connected; }
-	}
-
 	public void Connect(string host, int port)
 	{
 		Close();

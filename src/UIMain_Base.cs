@@ -277,11 +277,6 @@ public partial class UIMain : MonoBehaviour
 	{
 		ChangeUIState(UI_State.Main_State);
 	}
-
-	public UI_State CurState
-	{
-		get { return mCurState; }
-	}
 	#endregion
 
 	#region Prompt
@@ -300,7 +295,7 @@ public partial class UIMain : MonoBehaviour
 		PopPromptText(ConvertReplaceString(LanguageConfig.GetText(id), strs));
 	}
 
-	public void PopPromptText(string text)
+	void PopPromptText(string text)
 	{
 		Debug.Log("Prompt: " + text);
 		mUIReference.PromptLabel.text = text;

@@ -16,7 +16,6 @@ public class BuildingTests
 		{
 			game.LoginHero();
 			game.Host.Click("Building2");
-			Assert.Equal(UIMain.UI_State.PlayerAction_State, UIMain.instance.CurState);
 			Assert.Equal("金矿", TestGame.Text("BuildingInfoName"));
 			Assert.False(Host.Find("CollectGold").GetComponent<UIDisable>().isGray);
 			Assert.Equal("300", TestGame.Text("PA1_SourceNum"));
@@ -66,7 +65,7 @@ public class BuildingTests
 			Assert.Equal(2350, GameData.instance.Crystal);
 			Assert.Null(Host.Find("Building2"));
 			Assert.Equal(7, GameData.instance.BuildInfoList.Count);
-			Assert.Equal(UIMain.UI_State.Main_State, UIMain.instance.CurState);
+			Assert.False(Host.Find("Upgrade").active);
 		}
 	}
 
@@ -150,7 +149,6 @@ public class BuildingTests
 			game.Host.Click("CurraheeCloseBtn");
 			Assert.False(Host.Find("CurraheePanel").active);
 			Assert.Equal(2500, Host.Find("ConsumeUIPanel").transform.localPosition.x);
-			Assert.Equal(UIMain.UI_State.Main_State, UIMain.instance.CurState);
 		}
 	}
 

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -6,7 +7,7 @@ public class MallTests
 	static void AssertBackOnLogin()
 	{
 		Assert.True(Host.Find("LoginPanel").active);
-		Assert.False(NetControl.netbase.IsConnected);
+		Assert.Null(typeof(Netbase).GetField("mClient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(NetControl.netbase));
 		Assert.Equal(0, GameData.instance.UserID);
 	}
 

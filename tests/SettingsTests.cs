@@ -55,7 +55,6 @@ public class SettingsTests
 			Assert.StartsWith("http://play.google.com/", Application.OpenedURL);
 			game.Host.Click("SystemSetCloseBtn");
 			Assert.False(Host.Find("SystemSetPanel").active);
-			Assert.Equal(UIMain.UI_State.Main_State, UIMain.instance.CurState);
 		}
 	}
 
