@@ -143,7 +143,13 @@ public class BuildingManager : MonoBehaviour
 
 	public Building GetCastle()
 	{
-		return mShown.Find(b => b.BuildingControl.BuildInfo != null && b.BuildingControl.BuildInfo.BuildItemID == BuildingControl.CASTLE);
+		return FindBuilding(BuildingControl.CASTLE);
+	}
+
+	// The first shown building of a type, null when there is none.
+	Building FindBuilding(int buildItemID)
+	{
+		return mShown.Find(b => b.BuildingControl.BuildInfo != null && b.BuildingControl.BuildInfo.BuildItemID == buildItemID);
 	}
 
 	public void RefreshBuildTitleText()
@@ -406,7 +412,7 @@ public class BuildingManager : MonoBehaviour
 
 	public int BarracksCapacity()
 	{
-		Building barracks = mShown.Find(b => b.BuildingControl.BuildInfo != null && b.BuildingControl.BuildInfo.BuildItemID == BuildingControl.BARRACKS);
+		Building barracks = FindBuilding(BuildingControl.BARRACKS);
 		return barracks != null ? barracks.BuildingControl.LevelInfo.Capacity : 0;
 	}
 
