@@ -224,11 +224,13 @@ public static class SceneBuilder
 	/// </summary>
 	static void FillFields()
 	{
-		foreach (GameObject go in new List<GameObject>(Engine.Objects))
+		foreach (GameObject root in new List<GameObject>(Engine.Objects))
 		{
-			foreach (Component c in go.GetComponentsInChildren<Component>(true))
+			if (root.transform.parent != null)
+				continue;
+			foreach (Component c in root.GetComponentsInChildren<Component>(true))
 			{
-				if (c.gameObject != go || c.GetType().Assembly != typeof(UIMain).Assembly)
+				if (c.GetType().Assembly != typeof(UIMain).Assembly)
 					continue;
 				foreach (FieldInfo field in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 				{
