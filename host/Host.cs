@@ -97,9 +97,16 @@ public class Host : IDisposable
 		return t != null ? t.gameObject : null;
 	}
 
+	// A tap reaches only a button on screen.
 	public void Click(string name)
 	{
-		Find(name).SendMessage("OnClick");
+		GameObject go = Find(name);
+		if (go == null || !Shown(go.transform))
+		{
+			Console.WriteLine(name + " is not on screen");
+			return;
+		}
+		go.SendMessage("OnClick");
 		Settle();
 	}
 

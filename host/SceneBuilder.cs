@@ -128,8 +128,15 @@ public static class SceneBuilder
 				go.AddComponent<UIInput>().label = label.GetComponent<UILabel>();
 				return;
 			case "Button":
-				UIButtonMessage button = go.AddComponent<UIButtonMessage>();
 				string[] target = value.Split('.');
+				if (target[1].EndsWith("(parent)"))
+				{
+					CardButtonMessage card = go.AddComponent<CardButtonMessage>();
+					card.functionName = target[1].Replace("(parent)", "");
+					links.Add(() => card.target = Host.Find(target[0]));
+					return;
+				}
+				UIButtonMessage button = go.AddComponent<UIButtonMessage>();
 				button.functionName = target[1];
 				links.Add(() => button.target = Host.Find(target[0]));
 				return;
@@ -288,6 +295,21 @@ public class ClipEndEvent : MonoBehaviour
 			anim.Stop();
 			target.SendMessage(method, passName ? name : null);
 		}
+	}
+}
+
+/// <summary>
+/// Scene data of a button on a copied card: a click sends the card's name (the button's parent's)
+/// to the target, as a claim by card wants it.
+/// </summary>
+public class CardButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick()
+	{
+		target.SendMessage(functionName, transform.parent.name);
 	}
 }
 

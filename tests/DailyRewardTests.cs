@@ -5,7 +5,7 @@ public class DailyRewardTests
 {
 	static void Claim(TestGame game, string card)
 	{
-		game.Host.Call("DailyRewardManager", "RewardButtonClick", card);
+		game.Host.Click("View/" + card + "/ReWardBtn");
 	}
 
 	static string CardText(string path)

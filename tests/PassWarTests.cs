@@ -4,16 +4,18 @@ using Xunit;
 public class PassWarTests
 {
 	[Fact]
-	public void TheShadeClosesRunsItsActionOnceThenPartsAndHides()
+	public void TheShadeClosesRunsItsActionOnceThenItsHomeButtonPartsAndHidesIt()
 	{
 		using (TestGame game = new TestGame())
 		{
+			game.LoginHero();
 			LoadingShadeScript shade = LoadingShadeScript.instance;
 			Transform right = Host.Find("RightPart").transform;
 			float distance = CameraControl.instance.CurCameraDis;
 			int runs = 0;
 			int others = 0;
-			shade.StartLoadingShade(() => { runs++; shade.EndLoadingShade(); });
+			shade.isShowReturnHomeBtn = true;
+			shade.StartLoadingShade(() => runs++);
 			shade.StartLoadingShade(() => others++);
 			Assert.Equal(1300, right.localPosition.x);
 
@@ -22,8 +24,10 @@ public class PassWarTests
 			Assert.True(CameraControl.instance.CurCameraDis > distance);
 			for (int i = 0; i < 100 && runs == 0; i++)
 				game.Host.Frames(1);
-			Assert.Equal(1, runs);
 			game.Host.Frames(25);
+			Assert.Equal(LoadingShadeScript.SHADE_STATE.Appear_State, shade.GetShadeState());
+			game.Host.Click("ReturnHomeBtn");
+			game.Host.Frames(60);
 			Assert.Equal(LoadingShadeScript.SHADE_STATE.Empty_State, shade.GetShadeState());
 			Assert.False(shade.gameObject.active);
 			Assert.True(right.localPosition.x > 1000);

@@ -26,6 +26,7 @@ public class SettingsTests
 			game.Host.LoadMainScene();
 			Assert.Equal(LanguageConfig.ELanguage.English, GameData.LanguageType);
 			Assert.Equal("Start", TestGame.Text("gamestart/Label"));
+			Assert.Equal("name_EN", TestGame.Sprite("LoginPanel/name"));
 			Assert.Equal("findpassword_en", TestGame.Sprite("FindPassword/BG"));
 		}
 	}
