@@ -74,6 +74,7 @@ public class PassManager
 			bool win = mProportion >= 50;
 			SceneMain.instance.AddPlayerGold(mGold);
 			SceneMain.instance.AddPlayerCrystal(mCrystal);
+			SceneMain.instance.AddPlayerMarrow(mMarrow);
 			UIMain.instance.ShowTuituWarOver(win, mGold, mCrystal, mMarrow, mProportion, win ? GameData.instance.TuituBeastInfo : new CntUserBeastInfo());
 		}
 		else

@@ -64,7 +64,7 @@ public class SceneMain
 		UIMain.instance.LanguageSwitch();
 	}
 
-	// Gold and crystal stop at the storage cap.
+	// Gold, crystal and marrow stop at the storage cap.
 	public void AddPlayerGold(int gold)
 	{
 		GameData data = GameData.instance;
@@ -77,6 +77,13 @@ public class SceneMain
 		GameData data = GameData.instance;
 		data.Crystal = Mathf.Min(data.Crystal + crystal, data.Max_Crystal);
 		UIMain.instance.SetMainCrystalNum();
+	}
+
+	public void AddPlayerMarrow(int marrow)
+	{
+		GameData data = GameData.instance;
+		data.Marrow = Mathf.Min(data.Marrow + marrow, data.Max_Marrow);
+		UIMain.instance.SetMainMarrowNum();
 	}
 
 	public void AddPlayerCashWithReason(int cash, string reason)

@@ -10,6 +10,7 @@ public partial class UIMain : MonoBehaviour
 		OpenCloseTuituStageInfo(false);
 		SHMainUIForWar(true, 55);
 		ChangeUIState(UI_State.Main_State);
+		PassManager.instance.BtnOverTheWar();
 	}
 
 	// Main interface.

@@ -66,6 +66,12 @@ public class PassWarTests
 			Assert.Equal("狼", TestGame.Text("PassBeastName"));
 			Assert.Equal("beast_wolf", TestGame.Sprite("PassBeastIcon"));
 			Assert.Equal(4, Host.Find("BuildingContainer").transform.childCount);
+
+			game.Host.Click("StageCloseBtn");
+			game.Host.Call("Battle", "Begin", null);
+			Assert.Equal(PassManager.PASS_STATE.PS_None, PassManager.instance.PassState);
+			Assert.True(Host.Find("Dragon_Lair").active);
+			Assert.NotEqual(0, Host.Find("MainUIPanel").transform.localPosition.x);
 		}
 	}
 
@@ -121,9 +127,7 @@ public class PassWarTests
 		using (TestGame game = new TestGame())
 		{
 			game.LoginHero();
-			game.Host.Click("BFReportBtn");
-			game.Host.Click("Report1/Btns/StrikeBackBtn");
-			game.Host.Frames(100);
+			StrikeBack(game, "Report1");
 
 			Assert.Equal(PassManager.PASS_STATE.PS_Wait, PassManager.instance.PassState);
 			Assert.Equal("Raider", TestGame.Text("StageInfoPanel/Name"));
@@ -137,6 +141,36 @@ public class PassWarTests
 			Assert.Equal(9, Host.Find("BuildingContainer").transform.childCount);
 			Assert.False(Host.Find("StageInfoPanel").active);
 			Assert.Equal(0, Host.Find("MainUIPanel").transform.localPosition.x);
+		}
+	}
+
+	static void StrikeBack(TestGame game, string report)
+	{
+		game.Host.Click("BFReportBtn");
+		game.Host.Click(report + "/Btns/StrikeBackBtn");
+		game.Host.Frames(100);
+	}
+
+	[Fact]
+	public void ClosingAStrikeBacksStageBringsTheCityBackAndAFightsLootIncludesMarrow()
+	{
+		using (TestGame game = new TestGame())
+		{
+			game.LoginHero();
+			StrikeBack(game, "Report3");
+			game.Host.Click("StageCloseBtn");
+			Assert.Equal(PassManager.PASS_STATE.PS_None, PassManager.instance.PassState);
+			Assert.Equal(9, Host.Find("BuildingContainer").transform.childCount);
+			Assert.Equal(0, Host.Find("MainUIPanel").transform.localPosition.x);
+
+			StrikeBack(game, "Report3");
+			game.Host.Call("Battle", "Begin", null);
+			game.Host.Call("Battle", "Destroyed", "45");
+			game.Host.Click("WarEndBtn");
+			Assert.Equal("90", TestGame.Text("WarOverPanel/MarrowNum"));
+			Assert.Equal(190, GameData.instance.Marrow);
+			game.Host.Frames(60);
+			Assert.Equal("190", TestGame.Text("MainMarrowNum"));
 		}
 	}
 
