@@ -39,6 +39,7 @@ public class MoreGameApi
 
 	static bool sIsNewVersion = false;
 	static bool sShouldHidden = false;
+	static string sVersion;
 	static string sLanguage;
 
 	/// <summary>
@@ -129,15 +130,15 @@ public class MoreGameApi
 			string ver = Encoding.UTF8.GetString(download);
 			if(PlayerPrefs.HasKey(XML_VERSION_KEY))
 			{
-				// The new version is saved before the XML is fetched, so if that fetch fails, the
-				// next launch uses the stale cache.
+				// The new version is saved with the XML it names, so a failed fetch is retried on
+				// the next launch.
 				sIsNewVersion = (ver != PlayerPrefs.GetString(XML_VERSION_KEY));
 			}
 			else
 			{
 				sIsNewVersion = true;
 			}
-			PlayerPrefs.SetString(XML_VERSION_KEY, ver);
+			sVersion = ver;
 		}
 		catch(Exception e)
 		{
@@ -198,7 +199,7 @@ public class MoreGameApi
 			SetLanguageData(title, close, recommend, current, have, notHave, download, open, community, help, mail);
 
 			XmlElement beRecommends = root["Recommends"];
-			foreach(XmlElement gameNode in beRecommends)
+			foreach(XmlElement gameNode in beRecommends.SelectNodes("*"))
 			{
 				GameInfo info = GetGameInfo(gameNode);
 				// The entry whose Url equals SELF_URL describes this game, so it goes to the self
@@ -214,7 +215,7 @@ public class MoreGameApi
 			}
 			
 			XmlElement normals = root["Normals"];
-			foreach(XmlElement gameNode in normals)
+			foreach(XmlElement gameNode in normals.SelectNodes("*"))
 			{
 				GameInfo info = GetGameInfo(gameNode);
 				if(info.Url == SELF_URL)
@@ -227,8 +228,10 @@ public class MoreGameApi
 				}
 			}
 
-			// The cache is written only after the whole document parses and is forwarded.
+			// The cache and its version are written only after the whole document parses and is
+			// forwarded.
 			PlayerPrefs.SetString(XML_KEY, xmlString);
+			PlayerPrefs.SetString(XML_VERSION_KEY, sVersion);
 		}
 		catch(Exception e)
 		{
@@ -240,12 +243,11 @@ public class MoreGameApi
 	{
 		bool isRemote = true;
 		// On a first run the version key is missing, so help is downloaded; the version is stored
-		// either way, as DownloadVersionData does.
+		// with the help it names, as the list's version is.
 		if(PlayerPrefs.HasKey(HELP_VERSION_KEY))
 		{
 			isRemote = version != PlayerPrefs.GetString(HELP_VERSION_KEY);
 		}
-		PlayerPrefs.SetString(HELP_VERSION_KEY, version);
 
 		string xml = string.Empty;
 		if(isRemote || ALWAYS_DOWNLOAD)
@@ -275,6 +277,7 @@ public class MoreGameApi
 			XmlElement root = doc["root"];
 			// The help XML is cached only after it parses.
 			PlayerPrefs.SetString(HELP_KEY, xml);
+			PlayerPrefs.SetString(HELP_VERSION_KEY, version);
 			return GetString(root, "Help");
 		}
 		catch(Exception e)

@@ -344,9 +344,8 @@ public class NetMall : protocol.MallProto.ClientRequest.IReceiveRequest
 
 	public void On_LS2C_CntGiveCashOK(int cashnum, string givefor, int addcash, int sessionID)
 	{
-		UIMain.instance.PopPromptMessage(150210, cashnum);
-		// The amount credited is the requested cashnum, not the server's addcash.
-		SceneMain.instance.AddPlayerCashWithReason(cashnum, "get Free diamonds from Tapjoy");
+		UIMain.instance.PopPromptMessage(150210, addcash);
+		SceneMain.instance.AddPlayerCashWithReason(addcash, "get Free diamonds from Tapjoy");
 	}
 	
 	public void On_LS2C_QueryVipRescAwardResult(byte isTaked, int awardGold, int awardCrystal, int sessionID)

@@ -554,24 +554,18 @@ public partial class UIMain : MonoBehaviour
         Debug.Log("Account=" + acc + "  url=" + url + "  cnttype=" + GameDefine.GAME_PLATFORM);
         WWW www = new WWW(url, form);
         yield return www;
-        // Only a "1" reply counts as success. Any other non-empty reply shows an error prompt,
-        // while a network error or an empty reply shows nothing after the sending prompt.
-        if (www.error == null && www.text != null)
+        // Only a "1" reply counts as success. A network error or any other reply, empty too,
+        // shows an error prompt.
+        Debug.Log(www.text);
+        if (www.error == null && www.text == "1")
         {
-            if (www.text.Length > 0)
-            {
-                Debug.Log(www.text);
-                if (www.text == "1")
-                {
-                    PopPromptMessage(300025);
-                }
-                else
-                {
-                    System.Collections.Generic.List<string> msgs = new System.Collections.Generic.List<string>();
-                    msgs.Add("error:" + www.error + " " + www.text);
-                    PopPromptMessage(300026, msgs);
-                }
-            }
+            PopPromptMessage(300025);
+        }
+        else
+        {
+            System.Collections.Generic.List<string> msgs = new System.Collections.Generic.List<string>();
+            msgs.Add("error:" + www.error + " " + www.text);
+            PopPromptMessage(300026, msgs);
         }
     }
 

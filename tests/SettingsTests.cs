@@ -120,6 +120,11 @@ public class SettingsTests
 		{
 			Application.platform = RuntimePlatform.Android;
 			PlayerPrefs.DeleteAll();
+			string list = MoreGameApi.XML_ADDR;
+			MoreGameApi.XML_ADDR = game.Host.Server.HttpUrl + "nothing";
+			MoreGameApi.Init();
+			Assert.Empty(CallsOf("AddRecommendData"));
+			MoreGameApi.XML_ADDR = list;
 			MoreGameApi.Init();
 			Assert.True(MoreGameApi.IsNewVersion);
 			Assert.False(MoreGameApi.ShouldHidden);
@@ -130,7 +135,6 @@ public class SettingsTests
 
 			AndroidJavaObject.Calls.Clear();
 			game.World.MoreGameHelp = "Changed";
-			string list = MoreGameApi.XML_ADDR;
 			MoreGameApi.XML_ADDR = game.Host.Server.HttpUrl + "nothing";
 			MoreGameApi.Init();
 			Assert.False(MoreGameApi.IsNewVersion);
