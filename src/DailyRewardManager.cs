@@ -140,7 +140,7 @@ public class DailyRewardManager:MonoBehaviour {
 			List<int> replaceintList=new List<int>();
 			replaceintList.Add(mCashGuildReward);
 			replaceintList.Add(mResGuildReward);
-			replaceintList.Add(mResGuildReward);;
+			replaceintList.Add(mResGuildReward);
 			List<string> replacestringList=new List<string>();
 			// mSpointID must be a key of GuildSpointInfoConfig.Dict, so SetGuildRaward has to run
 			// before a guild card is built.

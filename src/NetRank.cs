@@ -37,16 +37,15 @@ public class NetRank : protocol.RankProto.ClientRequest.IReceiveRequest
 	public void On_RS2C_GetUserRankOK(EnumUserRankType ranktype, int pageno, int pagetotal, PtUserRankList ranklist, int sessionID)
 	{
 		UnityEngine.Debug.Log("On_RS2C_GetUserRankOK"+pageno+"  "+pagetotal+"  "+ranklist.Count);
-		// Caps the page count at RankTotalCount/10, so each page is assumed to hold 10 entries.
-		// For example, if RankTotalCount is 100 and the server reports 15 pages, only pages 1 to
-		// 10 are used.
-		int n=UnityEngine.Mathf.Min(GameDefine.RankTotalCount/10,pagetotal);
+		// Caps the page count at RankTotalCount/RankPerPageCount. For example, if RankTotalCount
+		// is 100 and the server reports 15 pages, only pages 1 to 10 are used.
+		int n=UnityEngine.Mathf.Min(GameDefine.RankTotalCount/GameDefine.RankPerPageCount,pagetotal);
 		switch(ranktype)
 		{
 		case EnumUserRankType.EURT_Unknown:
 			break;
 		case EnumUserRankType.EURT_Honor:
-			GameData.instance.Receive_RankInfo((PtUserRankList)ranklist);
+			GameData.instance.Receive_RankInfo(ranklist);
 			// The last page of the honor ranking triggers a request for the player's own
 			// neighbours. The radius of 2 gives up to two entries on each side.
 			if(pageno==n)
@@ -55,7 +54,7 @@ public class NetRank : protocol.RankProto.ClientRequest.IReceiveRequest
 		case EnumUserRankType.EURT_UserLevel:
 			break;
 		case EnumUserRankType.EURT_GuildHonor:
-			GameData.instance.Receive_GuildRankInfo((PtUserRankList)ranklist);
+			GameData.instance.Receive_GuildRankInfo(ranklist);
 			UIMain.instance.ReceiveGuildRankInfo(pageno, pagetotal);
 			break;
 		default:
@@ -117,30 +116,30 @@ public class NetRank : protocol.RankProto.ClientRequest.IReceiveRequest
 				if(myRankNo==101)
 				{
 					GameData.instance.rankList.Add(DataConvert.PtCntUserRankInfo2C(myRank));
-					GameData.instance.Receive_RankInfo((PtUserRankList)myBehindRankList);
+					GameData.instance.Receive_RankInfo(myBehindRankList);
 				}else if(myRankNo==102)
 				{
 					// At rank 102, front entry [1] is rank 101, which is not in the paged list.
 					// Entry [0] is rank 100 and is skipped.
-					GameData.instance.rankList.Add(DataConvert.PtCntUserRankInfo2C((PtUserRankInfo)myFrontRankList[1]));
+					GameData.instance.rankList.Add(DataConvert.PtCntUserRankInfo2C(myFrontRankList[1]));
 					GameData.instance.rankList.Add(DataConvert.PtCntUserRankInfo2C(myRank));
-					GameData.instance.Receive_RankInfo((PtUserRankList)myBehindRankList);
+					GameData.instance.Receive_RankInfo(myBehindRankList);
 				}else
 				{
-					GameData.instance.Receive_RankInfo((PtUserRankList)myFrontRankList);
+					GameData.instance.Receive_RankInfo(myFrontRankList);
 					GameData.instance.rankList.Add(DataConvert.PtCntUserRankInfo2C(myRank));
 					
 					// Near the bottom there is only one entry behind at 9999 and none at 10000, so
 					// just what exists is added and the list stops at 10000.
 					if(myRankNo==9999)
 					{
-						GameData.instance.rankList.Add(DataConvert.PtCntUserRankInfo2C((PtUserRankInfo)myBehindRankList[0]));
+						GameData.instance.rankList.Add(DataConvert.PtCntUserRankInfo2C(myBehindRankList[0]));
 					}else if(myRankNo==10000)
 					{
 						
 					}else
 					{
-						GameData.instance.Receive_RankInfo((PtUserRankList)myBehindRankList);
+						GameData.instance.Receive_RankInfo(myBehindRankList);
 					}
 					
 				}
