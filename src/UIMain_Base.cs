@@ -155,7 +155,7 @@ public partial class UIMain : MonoBehaviour
 	int mPlayerRankPage = 1;
 	int mGuildRankPage = 1;
 	int m_curSelectEnemyID;
-	int m_curSelecltGuildID;
+	int m_curSelectGuildID;
 
 	UILabel mUnreadMailNumber;
 	GameObject mUnreadMailBG;

@@ -217,18 +217,18 @@ public partial class UIMain : MonoBehaviour
                 itemInfo.HonorNumber.text = ur.RankInt.ToString();
                 // A negative difference means the rank number went down, which is a climb and
                 // shows an up arrow. For example, moving from 8 to 5 gives -3, shown as up 3.
-                int Rselect = ur.RankNo - ur.LastRankNo;
+                int rankChange = ur.RankNo - ur.LastRankNo;
                 // No arrow is shown when the rank is unchanged or when there is no previous rank,
                 // which is stored as 0.
-                if (Rselect == 0 || ur.LastRankNo == 0)
+                if (rankChange == 0 || ur.LastRankNo == 0)
                 {
                     itemInfo.Arrow.gameObject.SetActiveRecursively(false);
                     itemInfo.ArrowNumber.gameObject.SetActiveRecursively(false);
                 }
                 else 
                 {
-                    itemInfo.Arrow.spriteName = Rselect < 0 ? "rank_up" : "rank_down";
-                    itemInfo.ArrowNumber.text = Math.Abs(Rselect).ToString();
+                    itemInfo.Arrow.spriteName = rankChange < 0 ? "rank_up" : "rank_down";
+                    itemInfo.ArrowNumber.text = Math.Abs(rankChange).ToString();
                 }
 
                 itemInfo.item.localPosition = itemInfo.pos;
@@ -339,7 +339,7 @@ public partial class UIMain : MonoBehaviour
                 itemInfo.HonorNumber.text = ur.RankInt.ToString();
                 // The member cap shown here is 40 + level * 10, so a level 3 guild shows n/70.
                 itemInfo.Members.text = ur.Icon.ToString() + "/" + (40 + ur.Level * 10);
-                itemInfo.Flag.spriteName = GuildManager.instance.GuildFlag[(int)ur.Gender].name;
+                itemInfo.Flag.spriteName = GuildManager.instance.GuildFlag[ur.Gender].name;
 
 				itemInfo.item.localPosition = itemInfo.pos;
 			}
@@ -385,7 +385,7 @@ public partial class UIMain : MonoBehaviour
             {
                 OpenCheckLookGuildBtn(item.item);
 
-                m_curSelecltGuildID = item.gri.UserID;
+                m_curSelectGuildID = item.gri.UserID;
                 break;
             }
         }

@@ -591,11 +591,9 @@ public partial class UIMain : MonoBehaviour
                     case 10452: 
 						{
 							string str = LanguageConfig.GetText(700403);
-							string num = data[1];
-							string num2 = data[2];
 							// The two fields are passed in reverse order, data[2] before data[1],
 							// to fill the text's placeholders.
-							str = ConvertReplaceString(str, new List<string>() { num2, num });
+							str = ConvertReplaceString(str, new List<string>() { data[2], data[1] });
 							content.text = str;
 						}
 						break;
